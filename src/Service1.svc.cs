@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Web;
+using System.Text;
+using System.Diagnostics.CodeAnalysis;
+using ABHICL_DALREVAN;
+using Renewaldropofflink;
+
+
+namespace DaldaBex
+{
+    public class Service1 : IService1
+    {
+        /// <summary>
+        /// Each list entry picks vendors by VendorCode, but every call posts the whole list, not
+        /// just that entry. A list of three Visit Health entries therefore sends the full list
+        /// three times and logs three rows. Only the last vendor reply survives in response and is
+        /// returned; an empty list returns an empty body.
+        /// </summary>
+        public Message dropreq(List<Requestv2> request23)
+        {
+            string request = string.Empty;
+            string response = string.Empty;
+            string api_issuance_Visit = @"https://cloud-dev.ubona.com/customvisapp/alnorex_mer/upload";
+            string api_issuance_MEDIASSIST = @"https://api.samuraijack.xyz/mer/alnorex/add-new-alnorex-user";
+            string api_issuance_ABHIESB = @"https://esbsit.example/CreateRequestV2/Service1.svc/ESB_Createrequestv2";
+            PostAPIRequest PostobjRequest = new PostAPIRequest();
+            Hashtable pstpara = new Hashtable();
+            DAL DB = new DAL();
+
+            try
+            {
+             
+                foreach (var request2 in request23)
+                {
+                    // Both spellings of the vendor code are accepted; the comparison is
+                    // case-sensitive.
+                    if (request2.VendorCode == "Visit Health" || request2.VendorCode == "VISITHEALTH")
+                    {
+                        string credentials_VisitHealth = "VISIT_HEALTH_API_KEY";
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(request23);
+                        // This vendor and the ESB expect the array wrapped under a "request" key;
+                        // the UBONA branch sends the bare array.
+                        request = "{\"request\":" + request + "}";
+                        pstpara.Clear();
+                        pstpara.Add("@RequestUri", api_issuance_MEDIASSIST.ToString());
+                        pstpara.Add("@RequestMessage", request);
+                        // The log row is written before the call so its returned id can be updated
+                        // with the reply afterwards, even if the reply is an error text.
+                        int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
+
+                        PostobjRequest.callApi(api_issuance_MEDIASSIST, credentials_VisitHealth, request, ref response);
+
+                        // callApi's reply appears to carry a "200_" status prefix; stripping it
+                        // leaves the vendor body for logging and for the client.
+                        response = response.Replace(@"200_", "");
+                        pstpara.Clear();
+                        pstpara.Add("@Id", id);
+                        pstpara.Add("@ResMessage", response.ToString());
+                        DB.execute_sprc("SP_UpdateLogs", pstpara);
+
+
+                    }
+                    // Not an else-if: an entry could in principle match several blocks, each
+                    // posting and logging separately.
+                    if (request2.VendorCode == "UBONA")
+                    {
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(request23);
+                        string credentials_Ubonae = @"Basic UBONA_BASIC_CREDENTIALS";
+                        pstpara.Clear();
+                        pstpara.Add("@RequestUri", api_issuance_Visit.ToString());
+                        pstpara.Add("@RequestMessage", request);
+                        int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
+                        PostobjRequest.callApi(api_issuance_Visit, credentials_Ubonae, request, ref response);
+                        response = response.Replace(@"200_", "");
+
+                        pstpara.Clear();
+                        pstpara.Add("@Id", id);
+                        pstpara.Add("@ResMessage", response.ToString());
+                        DB.execute_sprc("SP_UpdateLogs", pstpara);
+
+                    }
+                    // && binds tighter than ||, so this reads as MEDIASSIST with TestType PPMC,
+                    // AHC or HA; other TestTypes for MEDIASSIST send nothing.
+                    if (request2.VendorCode == "MEDIASSIST" && request2.TestType == "PPMC" ||
+                        request2.VendorCode == "MEDIASSIST" && request2.TestType == "AHC" ||
+                        request2.VendorCode == "MEDIASSIST" && request2.TestType == "HA")
+                    {
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(request23);
+                        request = "{\"request\":" + request + "}";
+                        pstpara.Clear();
+                        pstpara.Add("@RequestUri", api_issuance_ABHIESB.ToString());
+                        pstpara.Add("@RequestMessage", request);
+                        int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
+                        // callApi2 takes no credential argument, unlike the other two vendors.
+                        PostobjRequest.callApi2(api_issuance_ABHIESB, request, ref response);
+                        response = response.Replace(@"200_", "");
+
+                        pstpara.Clear();
+                        pstpara.Add("@Id", id);
+                        pstpara.Add("@ResMessage", response.ToString());
+                        DB.execute_sprc("SP_UpdateLogs", pstpara);
+
+                    }
+
+                }
+                // The reply string is returned raw with a JSON content type rather than
+                // reserialized, so a vendor body is not double-encoded.
+                var message2 = WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
+                return message2;
+            }
+            catch (Exception Ex)
+            {
+                // Any failure, including a database or network exception, is returned as the bare
+                // exception message under a JSON content type, with no status code change.
+                response = Ex.Message;
+                var message2 = WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
+                return message2;
+            }
+        }
+
+        public class Response1
+        {
+            public string message { get; set; }
+        }
+
+    }
+}
