@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Configuration;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
@@ -24,9 +25,9 @@ namespace DaldaBex
         {
             string request = string.Empty;
             string response = string.Empty;
-            string api_issuance_Visit = @"https://cloud-dev.ubona.com/customvisapp/alnorex_mer/upload";
-            string api_issuance_MEDIASSIST = @"https://api.samuraijack.xyz/mer/alnorex/add-new-alnorex-user";
-            string api_issuance_ABHIESB = @"https://esbsit.example/CreateRequestV2/Service1.svc/ESB_Createrequestv2";
+            string api_issuance_Visit = ConfigurationManager.AppSettings["api_issuance_Visit"] ?? @"https://cloud-dev.ubona.com/customvisapp/alnorex_mer/upload";
+            string api_issuance_MEDIASSIST = ConfigurationManager.AppSettings["api_issuance_MEDIASSIST"] ?? @"https://api.samuraijack.xyz/mer/alnorex/add-new-alnorex-user";
+            string api_issuance_ABHIESB = ConfigurationManager.AppSettings["api_issuance_ABHIESB"] ?? @"https://esbsit.example/CreateRequestV2/Service1.svc/ESB_Createrequestv2";
             PostAPIRequest PostobjRequest = new PostAPIRequest();
             Hashtable pstpara = new Hashtable();
             DAL DB = new DAL();
