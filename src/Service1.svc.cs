@@ -16,10 +16,10 @@ namespace DaldaBex
     public class Service1 : IService1
     {
         /// <summary>
-        /// Each list entry picks vendors by VendorCode, but every call posts the whole list, not
-        /// just that entry. A list of three Visit Health entries therefore sends the full list
-        /// three times and logs three rows. Only the last vendor reply survives in response and is
-        /// returned; an empty list returns an empty body.
+        /// Each list entry picks vendors by VendorCode, and each call posts that entry alone as a
+        /// one-entry list. A list of three Visit Health entries therefore sends three calls and logs
+        /// three rows. Only the last vendor reply survives in response and is returned; an empty
+        /// list returns an empty body.
         /// </summary>
         public Message dropreq(List<Requestv2> request23)
         {
@@ -42,7 +42,7 @@ namespace DaldaBex
                     if (request2.VendorCode == "Visit Health" || request2.VendorCode == "VISITHEALTH")
                     {
                         string credentials_VisitHealth = "VISIT_HEALTH_API_KEY";
-                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(request23);
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { request2 });
                         // This vendor and the ESB expect the array wrapped under a "request" key;
                         // the UBONA branch sends the bare array.
                         request = "{\"request\":" + request + "}";
@@ -69,7 +69,7 @@ namespace DaldaBex
                     // posting and logging separately.
                     if (request2.VendorCode == "UBONA")
                     {
-                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(request23);
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { request2 });
                         string credentials_Ubonae = @"Basic UBONA_BASIC_CREDENTIALS";
                         pstpara.Clear();
                         pstpara.Add("@RequestUri", api_issuance_Visit.ToString());
@@ -90,7 +90,7 @@ namespace DaldaBex
                         request2.VendorCode == "MEDIASSIST" && request2.TestType == "AHC" ||
                         request2.VendorCode == "MEDIASSIST" && request2.TestType == "HA")
                     {
-                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(request23);
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { request2 });
                         request = "{\"request\":" + request + "}";
                         pstpara.Clear();
                         pstpara.Add("@RequestUri", api_issuance_ABHIESB.ToString());
@@ -116,8 +116,9 @@ namespace DaldaBex
             catch (Exception Ex)
             {
                 // Any failure, including a database or network exception, is returned as the bare
-                // exception message under a JSON content type, with no status code change.
+                // exception message under a JSON content type, with status 500.
                 response = Ex.Message;
+                WebOperationContext.Current.OutgoingResponse.StatusCode = System.Net.HttpStatusCode.InternalServerError;
                 var message2 = WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
                 return message2;
             }

@@ -19,18 +19,20 @@ namespace DaldaBex.Tests
         private readonly int lastId = Convert.ToInt32(Query("SELECT COALESCE(MAX(Id), 0) FROM TPA_ServiceLog", 0)[0][0]);
 
         [Fact]
-        public void PostsTheWholeListToEachVendorNamedLogsEachCallAndReturnsTheLastReply()
+        public void PostsEachEntryToTheVendorItNamesLogsEachCallAndReturnsTheLastReply()
         {
             string body = Post("[{\"VendorCode\":\"UBONA\",\"MemberCode\":\"M1\"},{\"VendorCode\":\"Visit Health\",\"MemberCode\":\"M2\"}]");
 
-            AssertReply(body, "api_issuance_MEDIASSIST", "VISIT_HEALTH_API_KEY", 2);
+            AssertReply(body, "api_issuance_MEDIASSIST", "VISIT_HEALTH_API_KEY", 1);
             var rows = Query("SELECT RequestUri, RequestMessage, ResMessage FROM TPA_ServiceLog WHERE Id > @p ORDER BY Id", lastId);
             Assert.Equal(2, rows.Count);
             Assert.Equal(ConfigurationManager.AppSettings["api_issuance_Visit"], rows[0][0]);
             Assert.StartsWith("[{", (string)rows[0][1]);
-            AssertReply((string)rows[0][2], "api_issuance_Visit", "Basic UBONA_BASIC_CREDENTIALS", 2);
+            Assert.DoesNotContain("M2", (string)rows[0][1]);
+            AssertReply((string)rows[0][2], "api_issuance_Visit", "Basic UBONA_BASIC_CREDENTIALS", 1);
             Assert.Equal(ConfigurationManager.AppSettings["api_issuance_MEDIASSIST"], rows[1][0]);
             Assert.StartsWith("{\"request\":[{", (string)rows[1][1]);
+            Assert.DoesNotContain("M1", (string)rows[1][1]);
             Assert.Equal(body, rows[1][2]);
         }
 
@@ -39,9 +41,9 @@ namespace DaldaBex.Tests
         [InlineData("MEDIASSIST", "PPMC", "api_issuance_ABHIESB", null)]
         [InlineData("MEDIASSIST", "AHC", "api_issuance_ABHIESB", null)]
         [InlineData("MEDIASSIST", "HA", "api_issuance_ABHIESB", null)]
-        public void EachVendorBlockPostsTheWrappedListToItsApi(string vendorCode, string testType, string urlKey, string credential)
+        public void EachVendorBlockPostsItsWrappedEntryToItsApi(string vendorCode, string testType, string urlKey, string credential)
         {
-            string body = Post("[{\"VendorCode\":\"" + vendorCode + "\",\"TestType\":\"" + testType + "\"}]");
+            string body = Post("[{\"VendorCode\":\"" + vendorCode + "\",\"TestType\":\"" + testType + "\"},{\"VendorCode\":\"ACME\"}]");
 
             AssertReply(body, urlKey, credential, 1);
             var rows = Query("SELECT RequestUri, RequestMessage, ResMessage FROM TPA_ServiceLog WHERE Id > @p", lastId);
@@ -62,9 +64,10 @@ namespace DaldaBex.Tests
         }
 
         [Fact]
-        public void AFailureReturnsTheExceptionMessage()
+        public void AFailureReturnsStatus500AndTheExceptionMessage()
         {
-            Assert.StartsWith("Object reference not set", Post("null"));
+            var error = Assert.Throws<WebException>(() => Post("null"));
+            Assert.StartsWith("Object reference not set", new System.IO.StreamReader(error.Response.GetResponseStream()).ReadToEnd());
         }
 
         private static WebServiceHost Open()
