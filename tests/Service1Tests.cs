@@ -64,7 +64,7 @@ namespace DaldaBex.Tests
         }
 
         [Fact]
-        public void AFailureReturnsStatus500AndTheExceptionMessage()
+        public void AFailureReturnsAnErrorStatusAndTheExceptionMessage()
         {
             var error = Assert.Throws<WebException>(() => Post("null"));
             Assert.StartsWith("Object reference not set", new System.IO.StreamReader(error.Response.GetResponseStream()).ReadToEnd());
