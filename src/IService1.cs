@@ -15,6 +15,6 @@ namespace DaldaBex
 
         [OperationContract]
         [WebInvoke(UriTemplate = "/ESB_CreaterequestV2", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, Method = "POST")]
-        Message dropreq(List<Requestv2> request);
+        Message dropreq(List<Requestv2> requests);
     }
 }

@@ -21,7 +21,7 @@ namespace DaldaBex
         /// three rows. Only the last vendor reply survives in response and is returned; an empty
         /// list returns an empty body.
         /// </summary>
-        public Message dropreq(List<Requestv2> request23)
+        public Message dropreq(List<Requestv2> requests)
         {
             string request = string.Empty;
             string response = string.Empty;
@@ -35,14 +35,14 @@ namespace DaldaBex
             try
             {
              
-                foreach (var request2 in request23)
+                foreach (var entry in requests)
                 {
                     // Both spellings of the vendor code are accepted; the comparison is
                     // case-sensitive.
-                    if (request2.VendorCode == "Visit Health" || request2.VendorCode == "VISITHEALTH")
+                    if (entry.VendorCode == "Visit Health" || entry.VendorCode == "VISITHEALTH")
                     {
                         string credentials_VisitHealth = "VISIT_HEALTH_API_KEY";
-                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { request2 });
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { entry });
                         // This vendor and the ESB expect the array wrapped under a "request" key;
                         // the UBONA branch sends the bare array.
                         request = "{\"request\":" + request + "}";
@@ -67,15 +67,15 @@ namespace DaldaBex
                     }
                     // Not an else-if: an entry could in principle match several blocks, each
                     // posting and logging separately.
-                    if (request2.VendorCode == "UBONA")
+                    if (entry.VendorCode == "UBONA")
                     {
-                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { request2 });
-                        string credentials_Ubonae = @"Basic UBONA_BASIC_CREDENTIALS";
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { entry });
+                        string credentials_Ubona = @"Basic UBONA_BASIC_CREDENTIALS";
                         pstpara.Clear();
                         pstpara.Add("@RequestUri", api_issuance_Visit.ToString());
                         pstpara.Add("@RequestMessage", request);
                         int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
-                        PostobjRequest.callApi(api_issuance_Visit, credentials_Ubonae, request, ref response);
+                        PostobjRequest.callApi(api_issuance_Visit, credentials_Ubona, request, ref response);
                         response = response.Replace(@"200_", "");
 
                         pstpara.Clear();
@@ -86,11 +86,11 @@ namespace DaldaBex
                     }
                     // && binds tighter than ||, so this reads as MEDIASSIST with TestType PPMC,
                     // AHC or HA; other TestTypes for MEDIASSIST send nothing.
-                    if (request2.VendorCode == "MEDIASSIST" && request2.TestType == "PPMC" ||
-                        request2.VendorCode == "MEDIASSIST" && request2.TestType == "AHC" ||
-                        request2.VendorCode == "MEDIASSIST" && request2.TestType == "HA")
+                    if (entry.VendorCode == "MEDIASSIST" && entry.TestType == "PPMC" ||
+                        entry.VendorCode == "MEDIASSIST" && entry.TestType == "AHC" ||
+                        entry.VendorCode == "MEDIASSIST" && entry.TestType == "HA")
                     {
-                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { request2 });
+                        request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { entry });
                         request = "{\"request\":" + request + "}";
                         pstpara.Clear();
                         pstpara.Add("@RequestUri", api_issuance_ABHIESB.ToString());
