@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace DaldaBex
 {
 	/// <summary>
-	/// One entry of the incoming list. VendorCode and TestType decide which vendor the whole list
+	/// One entry of the incoming list. VendorCode and TestType decide which vendor the entry
 	/// is sent to; every other field is only serialized and forwarded as it stands.
 	/// </summary>
 	public class Requestv2
