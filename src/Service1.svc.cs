@@ -25,8 +25,8 @@ namespace DaldaBex
         {
             string request = string.Empty;
             string response = string.Empty;
-            string api_issuance_Visit = ConfigurationManager.AppSettings["api_issuance_Visit"] ?? @"https://cloud-dev.ubona.com/customvisapp/alnorex_mer/upload";
-            string api_issuance_MEDIASSIST = ConfigurationManager.AppSettings["api_issuance_MEDIASSIST"] ?? @"https://api.samuraijack.xyz/mer/alnorex/add-new-alnorex-user";
+            string api_issuance_UBONA = ConfigurationManager.AppSettings["api_issuance_UBONA"] ?? @"https://cloud-dev.ubona.com/customvisapp/alnorex_mer/upload";
+            string api_issuance_VisitHealth = ConfigurationManager.AppSettings["api_issuance_VisitHealth"] ?? @"https://api.samuraijack.xyz/mer/alnorex/add-new-alnorex-user";
             string api_issuance_ABHIESB = ConfigurationManager.AppSettings["api_issuance_ABHIESB"] ?? @"https://esbsit.example/CreateRequestV2/Service1.svc/ESB_Createrequestv2";
             PostAPIRequest PostobjRequest = new PostAPIRequest();
             Hashtable pstpara = new Hashtable();
@@ -47,13 +47,13 @@ namespace DaldaBex
                         // the UBONA branch sends the bare array.
                         request = "{\"request\":" + request + "}";
                         pstpara.Clear();
-                        pstpara.Add("@RequestUri", api_issuance_MEDIASSIST.ToString());
+                        pstpara.Add("@RequestUri", api_issuance_VisitHealth.ToString());
                         pstpara.Add("@RequestMessage", request);
                         // The log row is written before the call so its returned id can be updated
                         // with the reply afterwards, even if the reply is an error text.
                         int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
 
-                        PostobjRequest.callApi(api_issuance_MEDIASSIST, credentials_VisitHealth, request, ref response);
+                        PostobjRequest.callApi(api_issuance_VisitHealth, credentials_VisitHealth, request, ref response);
 
                         // callApi's reply appears to carry a "200_" status prefix; stripping it
                         // leaves the vendor body for logging and for the client.
@@ -72,10 +72,10 @@ namespace DaldaBex
                         request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { entry });
                         string credentials_Ubona = @"Basic UBONA_BASIC_CREDENTIALS";
                         pstpara.Clear();
-                        pstpara.Add("@RequestUri", api_issuance_Visit.ToString());
+                        pstpara.Add("@RequestUri", api_issuance_UBONA.ToString());
                         pstpara.Add("@RequestMessage", request);
                         int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
-                        PostobjRequest.callApi(api_issuance_Visit, credentials_Ubona, request, ref response);
+                        PostobjRequest.callApi(api_issuance_UBONA, credentials_Ubona, request, ref response);
                         response = response.Replace(@"200_", "");
 
                         pstpara.Clear();

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the vendors' APIs (Ubona, MediAssist, the ESB): on 127.0.0.1, answers every POST
+"""Stand-in for the vendors' APIs (Ubona, Visit Health, the ESB): on 127.0.0.1, answers every POST
 with the path posted to, the Authorization header and the number of entries in the list."""
 import json
 from http.server import BaseHTTPRequestHandler, HTTPServer

@@ -23,21 +23,21 @@ namespace DaldaBex.Tests
         {
             string body = Post("[{\"VendorCode\":\"UBONA\",\"MemberCode\":\"M1\"},{\"VendorCode\":\"Visit Health\",\"MemberCode\":\"M2\"}]");
 
-            AssertReply(body, "api_issuance_MEDIASSIST", "VISIT_HEALTH_API_KEY", 1);
+            AssertReply(body, "api_issuance_VisitHealth", "VISIT_HEALTH_API_KEY", 1);
             var rows = Query("SELECT RequestUri, RequestMessage, ResMessage FROM TPA_ServiceLog WHERE Id > @p ORDER BY Id", lastId);
             Assert.Equal(2, rows.Count);
-            Assert.Equal(ConfigurationManager.AppSettings["api_issuance_Visit"], rows[0][0]);
+            Assert.Equal(ConfigurationManager.AppSettings["api_issuance_UBONA"], rows[0][0]);
             Assert.StartsWith("[{", (string)rows[0][1]);
             Assert.DoesNotContain("M2", (string)rows[0][1]);
-            AssertReply((string)rows[0][2], "api_issuance_Visit", "Basic UBONA_BASIC_CREDENTIALS", 1);
-            Assert.Equal(ConfigurationManager.AppSettings["api_issuance_MEDIASSIST"], rows[1][0]);
+            AssertReply((string)rows[0][2], "api_issuance_UBONA", "Basic UBONA_BASIC_CREDENTIALS", 1);
+            Assert.Equal(ConfigurationManager.AppSettings["api_issuance_VisitHealth"], rows[1][0]);
             Assert.StartsWith("{\"request\":[{", (string)rows[1][1]);
             Assert.DoesNotContain("M1", (string)rows[1][1]);
             Assert.Equal(body, rows[1][2]);
         }
 
         [Theory]
-        [InlineData("VISITHEALTH", null, "api_issuance_MEDIASSIST", "VISIT_HEALTH_API_KEY")]
+        [InlineData("VISITHEALTH", null, "api_issuance_VisitHealth", "VISIT_HEALTH_API_KEY")]
         [InlineData("MEDIASSIST", "PPMC", "api_issuance_ABHIESB", null)]
         [InlineData("MEDIASSIST", "AHC", "api_issuance_ABHIESB", null)]
         [InlineData("MEDIASSIST", "HA", "api_issuance_ABHIESB", null)]
