@@ -47,7 +47,7 @@ namespace DaldaBex
                         // the UBONA branch sends the bare array.
                         request = "{\"request\":" + request + "}";
                         pstpara.Clear();
-                        pstpara.Add("@RequestUri", api_issuance_VisitHealth.ToString());
+                        pstpara.Add("@RequestUri", api_issuance_VisitHealth);
                         pstpara.Add("@RequestMessage", request);
                         // The log row is written before the call so its returned id can be updated
                         // with the reply afterwards, even if the reply is an error text.
@@ -60,7 +60,7 @@ namespace DaldaBex
                         response = response.Replace(@"200_", "");
                         pstpara.Clear();
                         pstpara.Add("@Id", id);
-                        pstpara.Add("@ResMessage", response.ToString());
+                        pstpara.Add("@ResMessage", response);
                         DB.execute_sprc("SP_UpdateLogs", pstpara);
 
 
@@ -72,7 +72,7 @@ namespace DaldaBex
                         request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { entry });
                         string credentials_Ubona = @"Basic UBONA_BASIC_CREDENTIALS";
                         pstpara.Clear();
-                        pstpara.Add("@RequestUri", api_issuance_UBONA.ToString());
+                        pstpara.Add("@RequestUri", api_issuance_UBONA);
                         pstpara.Add("@RequestMessage", request);
                         int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
                         PostobjRequest.callApi(api_issuance_UBONA, credentials_Ubona, request, ref response);
@@ -80,7 +80,7 @@ namespace DaldaBex
 
                         pstpara.Clear();
                         pstpara.Add("@Id", id);
-                        pstpara.Add("@ResMessage", response.ToString());
+                        pstpara.Add("@ResMessage", response);
                         DB.execute_sprc("SP_UpdateLogs", pstpara);
 
                     }
@@ -93,7 +93,7 @@ namespace DaldaBex
                         request = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new[] { entry });
                         request = "{\"request\":" + request + "}";
                         pstpara.Clear();
-                        pstpara.Add("@RequestUri", api_issuance_ABHIESB.ToString());
+                        pstpara.Add("@RequestUri", api_issuance_ABHIESB);
                         pstpara.Add("@RequestMessage", request);
                         int id = DB.execute_sprc_with_return("sp_TPA_InsertServiceLog", pstpara);
                         // callApi2 takes no credential argument, unlike the other two vendors.
@@ -102,7 +102,7 @@ namespace DaldaBex
 
                         pstpara.Clear();
                         pstpara.Add("@Id", id);
-                        pstpara.Add("@ResMessage", response.ToString());
+                        pstpara.Add("@ResMessage", response);
                         DB.execute_sprc("SP_UpdateLogs", pstpara);
 
                     }
@@ -110,8 +110,7 @@ namespace DaldaBex
                 }
                 // The reply string is returned raw with a JSON content type rather than
                 // reserialized, so a vendor body is not double-encoded.
-                var message2 = WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
-                return message2;
+                return WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
             }
             catch (Exception Ex)
             {
@@ -119,8 +118,7 @@ namespace DaldaBex
                 // exception message under a JSON content type, with status 500.
                 response = Ex.Message;
                 WebOperationContext.Current.OutgoingResponse.StatusCode = System.Net.HttpStatusCode.InternalServerError;
-                var message2 = WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
-                return message2;
+                return WebOperationContext.Current.CreateTextResponse(response, "application/json; charset=utf-8", Encoding.UTF8);
             }
         }
 
